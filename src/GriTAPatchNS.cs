@@ -1,11 +1,7 @@
-using System.IO;
-using System.Linq;
-using System.Timers;
 using HarmonyLib;
 using UnityEngine;
 using Reptile;
 using BepInEx;
-using BepInEx.Configuration;
 
 // This is just for the patching of Grind variables
 namespace noshoes

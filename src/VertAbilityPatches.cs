@@ -1,8 +1,5 @@
-using System.Timers;
 using HarmonyLib;
-using UnityEngine;
 using BepInEx;
-using BepInEx.Configuration;
 
 namespace noshoes
 {

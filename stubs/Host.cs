@@ -46,8 +46,6 @@ namespace BepInEx
     public class BaseUnityPlugin : MonoBehaviour { protected ManualLogSource Logger = new ManualLogSource(); }
 }
 
-namespace BepInEx.Configuration { public class ConfigFile { } }
-
 namespace HarmonyLib
 {
     public static class HarmonyPatchAll { public static void PatchAll(this Harmony harmony, Type type) => harmony.CreateClassProcessor(type).Patch(); }
