@@ -74,11 +74,11 @@ namespace noshoes
 		    __instance.nextNode = setGrindLine.GetNextNode(playerDirForLine);
 		    __instance.p.SetVelocity(Vector3.zero);
 		    __instance.p.ResetVisualRot();
-		    Vector3 vector = setGrindLine.SnapPosToLine(position);
-		    __instance.p.motor.SetPositionTeleport(vector);
+		    Vector3 snappedPos = setGrindLine.SnapPosToLine(position);
+		    __instance.p.motor.SetPositionTeleport(snappedPos);
 		    __instance.grindLine = setGrindLine;
 		    __instance.lastPath = __instance.grindLine.Path;
-		    __instance.posOnLine = __instance.justFollowNodes ? __instance.grindLine.GetRelativePosOnLine(vector, __instance.nextNode) : __instance.grindLine.GetRelativePosOnLine(vector, playerDirForLine);
+		    __instance.posOnLine = __instance.justFollowNodes ? __instance.grindLine.GetRelativePosOnLine(snappedPos, __instance.nextNode) : __instance.grindLine.GetRelativePosOnLine(snappedPos, playerDirForLine);
 		    if (__instance.grindLine.attachedToEnemyGrindLine)
 		    {
 			__instance.grindingOnEnemy = __instance.grindLine.attachedToEnemyGrindLine;
@@ -88,13 +88,13 @@ namespace noshoes
 		    audioManager.PlaySfxGameplay(setGrindLine.sfxCollection, AudioClipID.GrindOn, __instance.p.playerOneShotAudioSource, 0f);
 		    audioManager.PlaySfxGameplayLooping(setGrindLine.sfxCollection, AudioClipID.GrindLoopOn, __instance.p.playerGrindLoopAudioSource, 0f, 0f);
 		    __instance.p.anim.SetFloat(__instance.grindBoostHash, 0f);
-		    __instance.grindTilt = (__instance.grindTiltBuffer = Vector2.zero);
+		    __instance.grindTilt = __instance.grindTiltBuffer = Vector2.zero;
 		    __instance.grindTiltBufferTimer = 0f;
 		    __instance.softCornerBoost = false;
 		    // The ability is activated before the normal and rotation are set and before the first
 		    // grind trick starts.
 		    __instance.p.ActivateAbility(__instance);
-		    __instance.normal = __instance.grindLine.GetNormalAtPos(vector);
+		    __instance.normal = __instance.grindLine.GetNormalAtPos(snappedPos);
 		    if (__instance.grindLine.isPole)
 		    {
 			// Poles take their normal from the reversed player direction flattened onto the ground
