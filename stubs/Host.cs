@@ -48,7 +48,7 @@ namespace BepInEx
 
 namespace HarmonyLib
 {
-    public static class HarmonyPatchAll { public static void PatchAll(this Harmony harmony, Type type) => harmony.CreateClassProcessor(type).Patch(); }
+    public static class HarmonyExtensions { public static void PatchAll(this Harmony harmony, Type type) => harmony.CreateClassProcessor(type).Patch(); }
 }
 
 namespace Reptile
